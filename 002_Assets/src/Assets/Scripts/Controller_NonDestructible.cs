@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Controller_NonDestructible : MonoBehaviour {
+	
+	void Start () {
+		
+		DontDestroyOnLoad(this);
+	}
+}
