@@ -34,7 +34,7 @@ public class Controller_PositionFinder : MonoBehaviour {
 			dir = -1;
 		}
 		
-		int destination_Group = (int)(Controller_StaticValues.currentEndPoint_Group + dir * Controller_StaticValues.currentGap);
+		int destination_Group = (int)(Controller_StaticValues.currentStartPoint_Group + dir * Controller_StaticValues.currentGap);
 
 		if(destination_Group < Controller_StaticValues.Points_A || destination_Group > Controller_StaticValues.Points_L){
 			if(destination_Group < Controller_StaticValues.Points_A){
