@@ -100,10 +100,10 @@ static class Program {
 		if(pickDrop != null) {
 			Controller_PickDrop points = pickDrop.GetComponent<Controller_PickDrop>();
 			world.Add("pick points " + points.PickPointLeft() + ", drop points " + points.DropPointLeft());
+			world.Add("game time " + Controller_StaticValues.currentTime + " s, round time limit " + Controller_StaticValues.currentRound_TimeLimit + " s");
 		}
 		if(world.Count > 0) Console.WriteLine("world: " + string.Join(", ", world));
-		Console.WriteLine("money: " + Controller_StaticValues.currentMoney + ", game time: " + Controller_StaticValues.currentTime
-			+ " s, round time limit: " + Controller_StaticValues.currentRound_TimeLimit + " s");
+		Console.WriteLine("money: " + Controller_StaticValues.currentMoney);
 		if(Host.calls.Count > 0) Console.WriteLine("calls: " + string.Join(", ", Host.calls));
 		if(Host.urls.Count > 0) Console.WriteLine("urls: " + string.Join(", ", Host.urls));
 		Host.calls.Clear();
