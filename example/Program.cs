@@ -1,6 +1,7 @@
 // The start: plays Unity's part for the game's scripts. Lays out Scene_Boot and runs it, goes on from
 // Scene_Splash to Scene_MainMenu (the splash's own timer is not in the sources), then reads one command
-// a line from standard input, runs a frame after each, and prints what the screen shows.
+// a line from standard input, runs a frame after each (and one more when a scene loaded, for its Start),
+// and prints what the screen shows.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -24,7 +25,9 @@ static class Program {
 			if(words.Length == 0) continue;
 			Console.WriteLine();
 			Console.WriteLine("> " + line.Trim());
+			string scene = Application.loadedLevelName;
 			Run(words);
+			if(Application.loadedLevelName != scene) Host.Frame();
 			Show();
 		}
 	}
@@ -104,10 +107,20 @@ static class Program {
 		}
 		if(world.Count > 0) Console.WriteLine("world: " + string.Join(", ", world));
 		Console.WriteLine("money: " + Controller_StaticValues.currentMoney);
-		if(Host.calls.Count > 0) Console.WriteLine("calls: " + string.Join(", ", Host.calls));
+		if(Host.calls.Count > 0) Console.WriteLine("calls: " + Calls());
 		if(Host.urls.Count > 0) Console.WriteLine("urls: " + string.Join(", ", Host.urls));
 		Host.calls.Clear();
 		Host.urls.Clear();
+	}
+
+	// The calls in order, a call repeated in a row given once with its count.
+	static string Calls () {
+		List<string> calls = new List<string>();
+		for(int i = 0, n; i < Host.calls.Count; i += n) {
+			for(n = 1; i + n < Host.calls.Count && Host.calls[i + n] == Host.calls[i]; n++) {}
+			calls.Add(n > 1 ? Host.calls[i] + " x" + n : Host.calls[i]);
+		}
+		return string.Join(", ", calls);
 	}
 
 	// The active objects below t: sprite names in [], fills in %, label texts in quotes.
