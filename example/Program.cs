@@ -123,14 +123,14 @@ static class Program {
 		return string.Join(", ", calls);
 	}
 
-	// The active objects below t: sprite names in [], fills in %, label texts in quotes.
+	// The active objects below t that show (not scaled to zero, sprite enabled): sprite names in [], fills in %, label texts in quotes.
 	static string Children (Transform t) {
 		List<string> shown = new List<string>();
 		for(int i = 0; i < t.childCount; i++) {
 			GameObject go = t.GetChild(i).gameObject;
 			UISprite sprite = go.GetComponent<UISprite>();
 			UILabel label = go.GetComponent<UILabel>();
-			if(!go.activeSelf || (sprite != null && !sprite.enabled)) continue;
+			if(!go.activeSelf || go.transform.localScale.x == 0 || (sprite != null && !sprite.enabled)) continue;
 			string item = go.name;
 			if(sprite != null && sprite.spriteName != null) item += "[" + sprite.spriteName + "]";
 			if(sprite != null && sprite.fillAmount < 1) item += " " + Math.Round(sprite.fillAmount * 100) + "%";

@@ -601,6 +601,7 @@ public class Controller_GUIController : MonoBehaviour {
     #endregion
 
     public void SetGameOver() {
+		Controller_StaticValues.currentGameState = Controller_StaticValues.STATE_GameOver;
 		NGUITools.SetActive(menu_GamePlay, false);
 		NGUITools.SetActive(menu_GameOver, true);
 
