@@ -325,11 +325,29 @@ public class Controller_PickDrop : MonoBehaviour {
 
 	public int PickPointLeft(){
 		int activeCount = 0;
+		for(int i = 0; i < shortRangePickPoints.Length; i++){
+			if(NGUITools.GetActive(shortRangePickPoints[i].gameObject)) activeCount++;
+		}
+		for(int i = 0; i < midRangePickPoints.Length; i++){
+			if(NGUITools.GetActive(midRangePickPoints[i].gameObject)) activeCount++;
+		}
+		for(int i = 0; i < longRangePickPoints.Length; i++){
+			if(NGUITools.GetActive(longRangePickPoints[i].gameObject)) activeCount++;
+		}
 		return activeCount;
 	}
 
 	public int DropPointLeft(){
 		int activeCount = 0;
+		for(int i = 0; i < shortRangeDropPoints.Length; i++){
+			if(NGUITools.GetActive(shortRangeDropPoints[i].gameObject)) activeCount++;
+		}
+		for(int i = 0; i < midRangeDropPoints.Length; i++){
+			if(NGUITools.GetActive(midRangeDropPoints[i].gameObject)) activeCount++;
+		}
+		for(int i = 0; i < longRangeDropPoints.Length; i++){
+			if(NGUITools.GetActive(longRangeDropPoints[i].gameObject)) activeCount++;
+		}
 		return activeCount;
 	}
 }
