@@ -1,6 +1,7 @@
 // Host-facing part of the engine stand-in, the members Unity has not: the scene's objects, one frame
 // of the game loop (Start, FixedUpdate, Update, Invoke and coroutines, LateUpdate, OnGUI, then the
-// level load), the next frame's input, the Android activity's record and answers, and a reset (PlayerPrefs stay, as on the device).
+// level load), the next frame's input, the Android activity's record and answers, and a reset
+// (PlayerPrefs stay, as they do on the device between launches).
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
