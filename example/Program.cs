@@ -68,10 +68,12 @@ static class Program {
 		return float.Parse(word, CultureInfo.InvariantCulture);
 	}
 
+	// A press, a release a frame later, and a frame for the screen to answer it.
 	static void Touch (float x0, float y0, float x1, float y1) {
 		Host.Press(x0, y0);
 		Host.Frame();
 		Host.Release(x1, y1);
+		Host.Frame();
 		Host.Frame();
 	}
 
