@@ -83,7 +83,7 @@ namespace UnityEngine {
 			foreach(Timer t in invokes.ToArray()) {
 				if(t.due > time) continue;
 				invokes.Remove(t);
-				if(!t.owner.gameObject.destroyed) Call(t.owner, t.method);
+				Call(t.owner, t.method);
 			}
 			foreach(Timer t in coroutines.ToArray()) {
 				if(t.due > time) continue;
@@ -130,7 +130,7 @@ namespace UnityEngine {
 
 		internal static void Resume (Timer t) {
 			try {
-				if(t.owner.gameObject.destroyed || !t.routine.MoveNext()) return;
+				if(!t.routine.MoveNext()) return;
 			} catch(System.Exception e) {
 				Debug.Log(e);
 				return;
