@@ -1,7 +1,8 @@
 // The start: plays Unity's part for the game's scripts. Lays out Scene_Boot and runs it, goes on from
 // Scene_Splash to Scene_MainMenu (the splash's own timer is not in the sources), then reads one command
 // a line from standard input, runs a frame after each (and one more when a scene loaded, for its Start),
-// and prints what the screen shows.
+// and prints what the screen shows. `set` plays the car, customer and score scripts, which are not in
+// the sources, for their Controller_StaticValues values (never money).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -9,6 +10,8 @@ using System.Reflection;
 using UnityEngine;
 
 static class Program {
+
+	static readonly string[] settable = {"carSpeed", "currentWave", "currentDirection", "highScore", "totalDistance", "totalCrash", "totalDelivery"};
 
 	static void Main () {
 		Host.Reset();
@@ -52,6 +55,15 @@ static class Program {
 			break;
 		case "wait":
 			Host.Wait(Number(words[1]));
+			break;
+		case "set":
+			if(Array.IndexOf(settable, words[1]) < 0) {
+				Console.WriteLine("set takes only " + string.Join(", ", settable) + ": money comes from play and the coin store");
+				break;
+			}
+			FieldInfo field = typeof(Controller_StaticValues).GetField(words[1]);
+			field.SetValue(null, Convert.ChangeType(Number(words[2]), field.FieldType));
+			Host.Frame();
 			break;
 		case "answer":
 			Host.answers[words[1]] = words[2];
@@ -97,9 +109,14 @@ static class Program {
 			Console.WriteLine("gui: exit prompt [Exit] [Rate us] [Back] [" + engine.games.name + "]");
 		}
 		List<string> world = new List<string>();
+		GameObject car = GameObject.Find("Car");
+		if(car != null) world.Add("Car" + Marks(car) + "(" + Children(car.transform) + ")");
 		foreach(string name in new string[] {"lady", "beacon_PickUp", "beacon_Destination", "TimeBonus"}) {
 			GameObject go = GameObject.Find(name);
-			if(go != null && (go.renderer == null || go.renderer.enabled)) world.Add(name + " " + go.transform.position);
+			if(go != null && (go.renderer == null || go.renderer.enabled)) world.Add(name + Marks(go) + " " + go.transform.position);
+		}
+		foreach(UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(Transform))) {
+			if(o.name.EndsWith("(Clone)")) world.Add(o.name + " " + ((Transform)o).position);
 		}
 		GameObject pickDrop = GameObject.Find("Controller_PickDrop");
 		if(pickDrop != null) {
@@ -108,6 +125,8 @@ static class Program {
 			world.Add("game time " + Controller_StaticValues.currentTime + " s, round time limit " + Controller_StaticValues.currentRound_TimeLimit + " s");
 		}
 		if(world.Count > 0) Console.WriteLine("world: " + string.Join(", ", world));
+		AudioSource music = GameObject.Find("Controller_StaticValues").audio;
+		Console.WriteLine("music: " + (music.isPlaying ? "playing" : "stopped") + (music.mute ? ", muted" : ", not muted") + ", volume " + music.volume.ToString(CultureInfo.InvariantCulture));
 		Console.WriteLine("money: " + Controller_StaticValues.currentMoney);
 		if(Host.calls.Count > 0) Console.WriteLine("calls: " + Calls());
 		if(Host.urls.Count > 0) Console.WriteLine("urls: " + string.Join(", ", Host.urls));
@@ -125,7 +144,20 @@ static class Program {
 		return string.Join(", ", calls);
 	}
 
-	// The active objects below t that show (not scaled to zero, sprite enabled): sprite names in [], fills in %, label texts in quotes.
+	// What a job changed on an object: the clip it plays, its texture, its scale, its rotation, its collider off.
+	static string Marks (GameObject go) {
+		string marks = "";
+		if(go.animation != null && Host.Clip(go.animation) != null) marks += "{" + Host.Clip(go.animation) + "}";
+		Texture texture = go.renderer != null ? go.renderer.materials[0].GetTexture("_MainTex") : null;
+		if(texture != null) marks += "<" + texture.name + ">";
+		float scale = go.transform.localScale.x;
+		if(scale != 1 && scale != 0) marks += " x" + scale.ToString(CultureInfo.InvariantCulture);
+		if(!go.transform.eulerAngles.Equals(Vector3.zero)) marks += " @" + go.transform.eulerAngles;
+		if(go.collider != null && !go.collider.enabled) marks += " off";
+		return marks;
+	}
+
+	// The active objects below t that show (not scaled to zero, sprite enabled), with their marks: sprite names in [], fills in %, label texts in quotes.
 	static string Children (Transform t) {
 		List<string> shown = new List<string>();
 		for(int i = 0; i < t.childCount; i++) {
@@ -133,7 +165,7 @@ static class Program {
 			UISprite sprite = go.GetComponent<UISprite>();
 			UILabel label = go.GetComponent<UILabel>();
 			if(!go.activeSelf || go.transform.localScale.x == 0 || (sprite != null && !sprite.enabled)) continue;
-			string item = go.name;
+			string item = go.name + Marks(go);
 			if(sprite != null && sprite.spriteName != null) item += "[" + sprite.spriteName + "]";
 			if(sprite != null && sprite.fillAmount < 1) item += " " + Math.Round(sprite.fillAmount * 100) + "%";
 			if(label != null && label.text != "") item += " \"" + label.text + "\"";

@@ -131,7 +131,7 @@ namespace UnityEngine {
 
 	// No clips run here: the animation that was last played stays playing until Stop.
 	public class Animation : Behaviour {
-		string playing;
+		internal string playing;
 
 		public bool Play (string animation) {
 			playing = animation;

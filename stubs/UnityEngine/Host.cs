@@ -1,7 +1,7 @@
 // Host-facing part of the engine stand-in, the members Unity has not: the scene's objects, one frame
 // of the game loop (Start, FixedUpdate, Update, Invoke and coroutines, LateUpdate, OnGUI, then the
-// level load), the next frame's input, the Android activity's record and answers, and a reset
-// (PlayerPrefs stay, as they do on the device between launches).
+// level load), the next frame's input, the Android activity's record and answers, the clip an
+// animation plays, and a reset (PlayerPrefs stay, as they do on the device between launches).
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
@@ -63,6 +63,11 @@ namespace UnityEngine {
 		public static void Release (float x, float y) {
 			Input.mouseUp = true;
 			Input.mousePosition = new Vector3(x, y, 0);
+		}
+
+		// The clip last played and not stopped, or null.
+		public static string Clip (Animation animation) {
+			return animation.playing;
 		}
 
 		public static void Wait (float seconds) {
