@@ -1,5 +1,5 @@
 // Stand-in for Unity 4's static services as the game's scripts use them: Screen, Input, GUI,
-// Application, Resources, Debug and PlayerPrefs (kept in memory for the process).
+// Application, Resources, Debug and PlayerPrefs (kept in PlayerPrefs.txt beside the running program).
 using System.Collections.Generic;
 using System.IO;
 
@@ -95,22 +95,41 @@ namespace UnityEngine {
 		}
 	}
 
+	// A line a value, tab-separated: "int" or "string", the key, the value. Read at first use, written at each change.
 	public static class PlayerPrefs {
-		static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
+		static Dictionary<string, object> prefs;
+		static readonly string file = Path.Combine(System.AppContext.BaseDirectory, "PlayerPrefs.txt");
 
-		public static void SetInt (string key, int value) { prefs[key] = value; }
-		public static void SetString (string key, string value) { prefs[key] = value; }
-		public static bool HasKey (string key) { return prefs.ContainsKey(key); }
-		public static void DeleteAll () { prefs.Clear(); }
+		public static void SetInt (string key, int value) { Prefs()[key] = value; Save(); }
+		public static void SetString (string key, string value) { Prefs()[key] = value; Save(); }
+		public static bool HasKey (string key) { return Prefs().ContainsKey(key); }
+		public static void DeleteAll () { Prefs().Clear(); Save(); }
+
+		static Dictionary<string, object> Prefs () {
+			if(prefs != null) return prefs;
+			prefs = new Dictionary<string, object>();
+			if(!File.Exists(file)) return prefs;
+			foreach(string line in File.ReadAllLines(file)) {
+				string[] parts = line.Split(new char[] {'\t'}, 3);
+				prefs[parts[1]] = parts[0] == "int" ? (object)int.Parse(parts[2]) : parts[2];
+			}
+			return prefs;
+		}
+
+		static void Save () {
+			List<string> lines = new List<string>();
+			foreach(KeyValuePair<string, object> pref in prefs) lines.Add((pref.Value is int ? "int" : "string") + "\t" + pref.Key + "\t" + pref.Value);
+			File.WriteAllLines(file, lines);
+		}
 
 		public static int GetInt (string key, int defaultValue = 0) {
 			object value;
-			return prefs.TryGetValue(key, out value) && value is int ? (int)value : defaultValue;
+			return Prefs().TryGetValue(key, out value) && value is int ? (int)value : defaultValue;
 		}
 
 		public static string GetString (string key) {
 			object value;
-			return prefs.TryGetValue(key, out value) && value is string ? (string)value : "";
+			return Prefs().TryGetValue(key, out value) && value is string ? (string)value : "";
 		}
 	}
 }
