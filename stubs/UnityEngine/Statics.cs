@@ -97,23 +97,22 @@ namespace UnityEngine {
 
 	// A line a value, tab-separated: "int" or "string", the key, the value. Read at first use, written at each change.
 	public static class PlayerPrefs {
-		static Dictionary<string, object> prefs;
 		static readonly string file = Path.Combine(System.AppContext.BaseDirectory, "PlayerPrefs.txt");
+		static readonly Dictionary<string, object> prefs = Load();
 
-		public static void SetInt (string key, int value) { Prefs()[key] = value; Save(); }
-		public static void SetString (string key, string value) { Prefs()[key] = value; Save(); }
-		public static bool HasKey (string key) { return Prefs().ContainsKey(key); }
-		public static void DeleteAll () { Prefs().Clear(); Save(); }
+		public static void SetInt (string key, int value) { prefs[key] = value; Save(); }
+		public static void SetString (string key, string value) { prefs[key] = value; Save(); }
+		public static bool HasKey (string key) { return prefs.ContainsKey(key); }
+		public static void DeleteAll () { prefs.Clear(); Save(); }
 
-		static Dictionary<string, object> Prefs () {
-			if(prefs != null) return prefs;
-			prefs = new Dictionary<string, object>();
-			if(!File.Exists(file)) return prefs;
+		static Dictionary<string, object> Load () {
+			Dictionary<string, object> loaded = new Dictionary<string, object>();
+			if(!File.Exists(file)) return loaded;
 			foreach(string line in File.ReadAllLines(file)) {
 				string[] parts = line.Split(new char[] {'\t'}, 3);
-				prefs[parts[1]] = parts[0] == "int" ? (object)int.Parse(parts[2]) : parts[2];
+				loaded[parts[1]] = parts[0] == "int" ? (object)int.Parse(parts[2]) : parts[2];
 			}
-			return prefs;
+			return loaded;
 		}
 
 		static void Save () {
@@ -124,12 +123,12 @@ namespace UnityEngine {
 
 		public static int GetInt (string key, int defaultValue = 0) {
 			object value;
-			return Prefs().TryGetValue(key, out value) && value is int ? (int)value : defaultValue;
+			return prefs.TryGetValue(key, out value) && value is int ? (int)value : defaultValue;
 		}
 
 		public static string GetString (string key) {
 			object value;
-			return Prefs().TryGetValue(key, out value) && value is string ? (string)value : "";
+			return prefs.TryGetValue(key, out value) && value is string ? (string)value : "";
 		}
 	}
 }
