@@ -147,7 +147,8 @@ static class Program {
 	// What a job changed on an object: the clip it plays, its texture, its scale, its rotation, its collider off.
 	static string Marks (GameObject go) {
 		string marks = "";
-		if(go.animation != null && Host.Clip(go.animation) != null) marks += "{" + Host.Clip(go.animation) + "}";
+		string clip = go.animation != null ? Host.Clip(go.animation) : null;
+		if(clip != null) marks += "{" + clip + "}";
 		Texture texture = go.renderer != null ? go.renderer.materials[0].GetTexture("_MainTex") : null;
 		if(texture != null) marks += "<" + texture.name + ">";
 		float scale = go.transform.localScale.x;
