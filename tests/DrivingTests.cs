@@ -32,6 +32,13 @@ public class DrivingTests {
 		Assert.False(Play.Shown("beacon_Destination"));
 		finder.ChoosePickUp_Group();
 		Assert.Same(finder.tex_1, finder.lady.renderer.materials[0].GetTexture("_MainTex"));
+		System.Collections.Generic.HashSet<int> points = new System.Collections.Generic.HashSet<int>();
+		for(int seed = 0; seed < 30; seed++) {
+			Random.seed = seed;
+			finder.ChoosePickUp_Group();
+			points.Add(Controller_StaticValues.currentStartPoint);
+		}
+		Assert.Equal(3, points.Count);
 	}
 
 	[Fact]
@@ -58,9 +65,21 @@ public class DrivingTests {
 		Random.seed = 13;
 		finder.ChoosePickUp_Group();
 		Assert.Equal(10, Controller_StaticValues.currentStartPoint_Group);
-		Random.seed = 14;
-		finder.ChoosePickUp_Group();
-		Assert.Equal(new[] {0, 5, 5}, new[] {Controller_StaticValues.currentCat, Controller_StaticValues.currentGap, Controller_StaticValues.currentStartPoint_Group});
+		System.Collections.Generic.HashSet<int> points = new System.Collections.Generic.HashSet<int>();
+		for(int seed = 0; seed < 30; seed++) {
+			Controller_StaticValues.currentGap = 0;
+			Controller_StaticValues.current_TimeLimit = 0;
+			Random.seed = seed;
+			finder.ChoosePickUp_Group();
+			Assert.InRange(Controller_StaticValues.currentGap, 1, 8);
+			Controller_StaticValues.currentStartPoint_Group = 0;
+			Controller_StaticValues.currentGap = 0;
+			finder.ChooseDestination_Group();
+			Assert.InRange(Controller_StaticValues.current_TimeLimit, 60, 200);
+			points.Add(Controller_StaticValues.currentEndPoint);
+		}
+		Assert.Equal(3, points.Count);
+		Controller_StaticValues.currentStartPoint_Group = 5;
 		Controller_StaticValues.currentDirection = Controller_StaticValues.DIR_LEFT;
 		Random.seed = 8;
 		finder.ChoosePickUp_Group();
@@ -88,11 +107,13 @@ public class DrivingTests {
 		foreach(Transform t in pickDrop.midRangePickPoints) if(t.gameObject.activeSelf) mid++;
 		Assert.Equal(new[] {11, 9, 11}, new[] {pickDrop.PickPointLeft(), mid, Controller_StaticValues.totalPickAvailable});
 
-		Play.Go("Scene_Game");
-		pickDrop = Play.Script<Controller_PickDrop>("Controller_PickDrop");
-		Controller_StaticValues.currentWave = 30;
-		pickDrop.GetPickUpPoint();
-		Assert.Equal(new[] {12, 12}, new[] {pickDrop.PickPointLeft(), Controller_StaticValues.totalDropAvailable});
+		foreach(int wave in new[] {24, 30}) {
+			Play.Go("Scene_Game");
+			pickDrop = Play.Script<Controller_PickDrop>("Controller_PickDrop");
+			Controller_StaticValues.currentWave = wave;
+			pickDrop.GetPickUpPoint();
+			Assert.Equal(new[] {12, 12, 12}, new[] {pickDrop.PickPointLeft(), Controller_StaticValues.totalPickAvailable, Controller_StaticValues.totalDropAvailable});
+		}
 	}
 
 	[Fact]

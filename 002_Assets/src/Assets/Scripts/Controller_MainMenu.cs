@@ -258,7 +258,7 @@ public class Controller_MainMenu : MonoBehaviour {
 			case 2: Clicked_Play();
 				break;
 			case 3: Clicked_Sound();
-					
+				GPlusTrue ();
 				break;
 			case 4: Clicked_Achievment();
 				break;

@@ -82,21 +82,21 @@ public class Controller_PickDrop : MonoBehaviour {
 	private void ShufflePoints(){
 		for(int i = 0; i < shortRangePickPoints.Length; i++){
 			int ri = shortRangePickPoints.Length - (i+1);
-			int rIndex = Random.Range(0, ri);
+			int rIndex = Random.Range(0, ri + 1);
 			Transform temp = shortRangePickPoints[ri];
 			shortRangePickPoints[ri] = shortRangePickPoints[rIndex];
 			shortRangePickPoints[rIndex] = temp;
 		}
 		for(int i = 0; i < midRangePickPoints.Length; i++){
 			int ri = midRangePickPoints.Length - (i+1);
-			int rIndex = Random.Range(0, ri);
+			int rIndex = Random.Range(0, ri + 1);
 			Transform temp = midRangePickPoints[ri];
 			midRangePickPoints[ri] = midRangePickPoints[rIndex];
 			midRangePickPoints[rIndex] = temp;
 		}
 		for(int i = 0; i < longRangePickPoints.Length; i++){
 			int ri = longRangePickPoints.Length - (i+1);
-			int rIndex = Random.Range(0, ri);
+			int rIndex = Random.Range(0, ri + 1);
 			Transform temp = longRangePickPoints[ri];
 			longRangePickPoints[ri] = longRangePickPoints[rIndex];
 			longRangePickPoints[rIndex] = temp;
@@ -271,8 +271,8 @@ public class Controller_PickDrop : MonoBehaviour {
 			shortRangePick_Count = 0;
 			midRangePick_Count = 0;
 			longRangePick_Count = 12;
-			Controller_StaticValues.totalPickAvailable = 11;
-			Controller_StaticValues.totalDropAvailable = 11;
+			Controller_StaticValues.totalPickAvailable = 12;
+			Controller_StaticValues.totalDropAvailable = 12;
 			break;
 		default:
 			if(Controller_StaticValues.currentWave > 24){

@@ -96,7 +96,7 @@ public class Controller_PositionFinder : MonoBehaviour {
 			break;
 		}
 
-		int destination_Pt = Random.Range(0, totalPoints - 1);
+		int destination_Pt = Random.Range(0, totalPoints);
 
 		Transform t = null;
 		Controller_StaticValues.currentEndPoint = destination_Pt;
@@ -149,7 +149,7 @@ public class Controller_PositionFinder : MonoBehaviour {
 	public void ChoosePickUp_Group(){
 		float dir = 0;
 		Controller_StaticValues.currentRound_TimeLimit = 120;
-		Controller_StaticValues.currentCat = Random.Range(0, 10);
+		Controller_StaticValues.currentCat = Random.Range(1, 10);
 
 		switch(Controller_StaticValues.currentCat){
 		case 1:
@@ -251,7 +251,7 @@ public class Controller_PositionFinder : MonoBehaviour {
 			break;
 		}
 		
-		int pickUp_Pt = Random.Range(0, totalPoints - 1);
+		int pickUp_Pt = Random.Range(0, totalPoints);
 		
 		Transform t = null;
 

@@ -9,6 +9,6 @@ public class Controller_RotateButton : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		transform.Rotate(transform.forward * 80 * Time.deltaTime);
+		transform.Rotate(Vector3.forward * 80 * Time.deltaTime);
 	}
 }
