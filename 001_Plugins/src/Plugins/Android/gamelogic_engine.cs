@@ -183,7 +183,7 @@ public class gamelogic_engine : MonoBehaviour {
 				GUI.skin = ads_skin;
 				GUI.skin = ads_skin;
 				GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),game_bg);
-				GUI.color = new Color(GUI.color.r,GUI.color.g,GUI.color.b,50.0f);
+				GUI.color = new Color(GUI.color.r,GUI.color.g,GUI.color.b,50.0f / 255.0f);
 				GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),txt_bg);
 				
 				GUI.color = new Color(GUI.color.r,GUI.color.g,GUI.color.b,255.0f);
