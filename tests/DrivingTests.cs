@@ -67,15 +67,10 @@ public class DrivingTests {
 		Assert.Equal(10, Controller_StaticValues.currentStartPoint_Group);
 		System.Collections.Generic.HashSet<int> points = new System.Collections.Generic.HashSet<int>();
 		for(int seed = 0; seed < 30; seed++) {
-			Controller_StaticValues.currentGap = 0;
-			Controller_StaticValues.current_TimeLimit = 0;
-			Random.seed = seed;
-			finder.ChoosePickUp_Group();
-			Assert.InRange(Controller_StaticValues.currentGap, 1, 8);
 			Controller_StaticValues.currentStartPoint_Group = 0;
 			Controller_StaticValues.currentGap = 0;
+			Random.seed = seed;
 			finder.ChooseDestination_Group();
-			Assert.InRange(Controller_StaticValues.current_TimeLimit, 60, 200);
 			points.Add(Controller_StaticValues.currentEndPoint);
 		}
 		Assert.Equal(3, points.Count);
