@@ -14,6 +14,17 @@ public class DrivingTests {
 		return new Vector3(p.x, y, p.z);
 	}
 
+	// How many of a group's points a choice lands on, one choice a seed.
+	static int PointsChosenOver30Seeds (System.Action choose, System.Func<int> point) {
+		System.Collections.Generic.HashSet<int> points = new System.Collections.Generic.HashSet<int>();
+		for(int seed = 0; seed < 30; seed++) {
+			Random.seed = seed;
+			choose();
+			points.Add(point());
+		}
+		return points.Count;
+	}
+
 	[Fact]
 	public void Pick_up_puts_the_lady_and_the_pick_up_beacon_at_a_point_of_the_group () {
 		Controller_PositionFinder finder = Game<Controller_PositionFinder>("Controller_PositionFinder");
@@ -32,13 +43,7 @@ public class DrivingTests {
 		Assert.False(Play.Shown("beacon_Destination"));
 		finder.ChoosePickUp_Group();
 		Assert.Same(finder.tex_1, finder.lady.renderer.materials[0].GetTexture("_MainTex"));
-		System.Collections.Generic.HashSet<int> points = new System.Collections.Generic.HashSet<int>();
-		for(int seed = 0; seed < 30; seed++) {
-			Random.seed = seed;
-			finder.ChoosePickUp_Group();
-			points.Add(Controller_StaticValues.currentStartPoint);
-		}
-		Assert.Equal(3, points.Count);
+		Assert.Equal(3, PointsChosenOver30Seeds(finder.ChoosePickUp_Group, () => Controller_StaticValues.currentStartPoint));
 	}
 
 	[Fact]
@@ -65,15 +70,11 @@ public class DrivingTests {
 		Random.seed = 13;
 		finder.ChoosePickUp_Group();
 		Assert.Equal(10, Controller_StaticValues.currentStartPoint_Group);
-		System.Collections.Generic.HashSet<int> points = new System.Collections.Generic.HashSet<int>();
-		for(int seed = 0; seed < 30; seed++) {
+		Assert.Equal(3, PointsChosenOver30Seeds(() => {
 			Controller_StaticValues.currentStartPoint_Group = 0;
 			Controller_StaticValues.currentGap = 0;
-			Random.seed = seed;
 			finder.ChooseDestination_Group();
-			points.Add(Controller_StaticValues.currentEndPoint);
-		}
-		Assert.Equal(3, points.Count);
+		}, () => Controller_StaticValues.currentEndPoint));
 		Controller_StaticValues.currentStartPoint_Group = 5;
 		Controller_StaticValues.currentDirection = Controller_StaticValues.DIR_LEFT;
 		Random.seed = 8;
