@@ -72,13 +72,6 @@ namespace UnityEngine {
 			eulerAngles = Quaternion.Euler(eulerAngles + eulers).eulerAngles;
 		}
 
-		public Vector3 forward {
-			get {
-				float x = eulerAngles.x * Mathf.Deg2Rad, y = eulerAngles.y * Mathf.Deg2Rad;
-				return new Vector3(Mathf.Sin(y) * Mathf.Cos(x), -Mathf.Sin(x), Mathf.Cos(y) * Mathf.Cos(x));
-			}
-		}
-
 		public int childCount { get { return children.Count; } }
 
 		public Transform GetChild (int index) {

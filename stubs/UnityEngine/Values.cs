@@ -88,11 +88,6 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
-		public const float Deg2Rad = (float)(System.Math.PI / 180);
-
-		public static float Sin (float f) { return (float)System.Math.Sin(f); }
-		public static float Cos (float f) { return (float)System.Math.Cos(f); }
-
 		public static float Repeat (float t, float length) {
 			return t - (float)System.Math.Floor(t / length) * length;
 		}
