@@ -615,7 +615,7 @@ public class Controller_GUIController : MonoBehaviour {
         }
 	}
 
-    //leaderbaord
+    //leaderboard
     private void leaderBoard(int score)
     {
         using (var unityPlayer = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))

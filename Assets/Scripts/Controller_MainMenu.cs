@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Controller_MainMenu : MonoBehaviour {
 	
-	//Respojsible for the Controll of Main menu.
+	//Responsible for the Control of Main menu.
 	
 	//***************************************************************
 	//global variables....
@@ -27,7 +27,7 @@ public class Controller_MainMenu : MonoBehaviour {
 	private GameObject gameObject_HelpMenu;
 	private GameObject gameObject_LoadMenu;
 	
-	private GameObject PrivacyPolicyPromt;
+	private GameObject PrivacyPolicyPrompt;
 	private GameObject ResetScrollView;
 	private UILabel achievementDetail;
 	private byte currentMenu;
@@ -37,7 +37,7 @@ public class Controller_MainMenu : MonoBehaviour {
 	private byte currentOptionButton = 2; //starts with 1
 	private byte prevOptionButton = 6;
 	private byte nextOptionButton = 3;
-	float touchThreshhold_X = 0.05f * Screen.width;
+	float touchThreshold_X = 0.05f * Screen.width;
 
 	float touch_StartTime;
 	float touch_EndTime;
@@ -74,13 +74,13 @@ public class Controller_MainMenu : MonoBehaviour {
 		gameObject_LicenseMenu = GameObject.Find("UI Root/LicenseMenu");
 		gameObject_HelpMenu = GameObject.Find("UI Root/HelpMenu");
 		gameObject_LoadMenu = GameObject.Find("UI Root/LoadingMenu");
-		PrivacyPolicyPromt = GameObject.Find("UI Root/privacy_policy_prompt");
+		PrivacyPolicyPrompt = GameObject.Find("UI Root/privacy_policy_prompt");
 		ResetScrollView = GameObject.Find("UI Root/privacy_policy_prompt/Draggable/LagPosition/DragTilt/Panel/Quest Log/Scroll Bar");
 		Debug.Log ("ResetScrollView" + ResetScrollView);
 
 		achievementDetail = GameObject.Find("UI Root/Achievment/Detail").transform.GetComponent<UILabel>();
 
-		touchThreshhold_X = 0.1f * Screen.width;
+		touchThreshold_X = 0.1f * Screen.width;
 		button_Current = GameObject.Find("UI Root/MainMenu/Butons_MainMenu/Button_Current");
 		button_Prev = GameObject.Find("UI Root/MainMenu/Butons_MainMenu/Button_Prev");
 		button_Next = GameObject.Find("UI Root/MainMenu/Butons_MainMenu/Button_Next");
@@ -90,7 +90,7 @@ public class Controller_MainMenu : MonoBehaviour {
 		NGUITools.SetActive(gameObject_LicenseMenu,false);
 		NGUITools.SetActive(gameObject_HelpMenu,false);
 		NGUITools.SetActive(gameObject_LoadMenu,false);
-		NGUITools.SetActive(PrivacyPolicyPromt, false);
+		NGUITools.SetActive(PrivacyPolicyPrompt, false);
 		
 		currentMenu = MAIN_MENU;
 		ChangeTexture();
@@ -103,24 +103,24 @@ public class Controller_MainMenu : MonoBehaviour {
 	public void OnPrivacyClick()
 	{
 		Debug.Log ("dhgdhdld");
-		NGUITools.SetActive(PrivacyPolicyPromt,true);
+		NGUITools.SetActive(PrivacyPolicyPrompt,true);
 		ResetScrollView.GetComponent<UIScrollBar>().value = 0f;
 	}
 	public void OnprivacyBackClick()
 	{
-		NGUITools.SetActive(PrivacyPolicyPromt,false);
+		NGUITools.SetActive(PrivacyPolicyPrompt,false);
 	}
 	void Update () {
-		UpdtaeTime();
+		UpdateTime();
 		
 		InputHandler();
 		
 		//during event and back key is pressed.
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			if(NGUITools.GetActive(PrivacyPolicyPromt))
+			if(NGUITools.GetActive(PrivacyPolicyPrompt))
 			{
-				NGUITools.SetActive(PrivacyPolicyPromt,false);	
+				NGUITools.SetActive(PrivacyPolicyPrompt,false);	
 			}
 			else if(currentMenu == MAIN_MENU)
 			{
@@ -173,7 +173,7 @@ public class Controller_MainMenu : MonoBehaviour {
 				}
 	}
 	
-	void UpdtaeTime()
+	void UpdateTime()
 	{
 		currentTime += Time.deltaTime;
 	}
@@ -200,10 +200,10 @@ public class Controller_MainMenu : MonoBehaviour {
 	
 	public void Clicked_Facebook()
 	{
-		FeachLeaderBoardData();
+		FetchLeaderBoardData();
 	}
 
-	private void FeachLeaderBoardData()
+	private void FetchLeaderBoardData()
 	{
 		
 		using (AndroidJavaClass unity = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
@@ -625,9 +625,9 @@ public class Controller_MainMenu : MonoBehaviour {
 		Vector2 vectorDist;
 		vectorDist = touch_EndPos - touch_StartPos;
 
-		if(vectorDist.x < -touchThreshhold_X || vectorDist.x > touchThreshhold_X )
+		if(vectorDist.x < -touchThreshold_X || vectorDist.x > touchThreshold_X )
 		{
-			if(vectorDist.x < -touchThreshhold_X)
+			if(vectorDist.x < -touchThreshold_X)
 			{
 				IncOption();
 			}else

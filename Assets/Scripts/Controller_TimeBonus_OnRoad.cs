@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class Controller_TimeBonus_OnRoad : MonoBehaviour {
 
-	private float regenrateTime = 60;
-	private float regenrateTime_Gap = 60;
+	private float regenerateTime = 60;
+	private float regenerateTime_Gap = 60;
 
 	void Start()
 	{
@@ -25,9 +25,9 @@ public class Controller_TimeBonus_OnRoad : MonoBehaviour {
 
 	void FixedUpdate()
 	{
-		if(Controller_StaticValues.currentTime >= regenrateTime)
+		if(Controller_StaticValues.currentTime >= regenerateTime)
 		{
-			regenrateTime = Controller_StaticValues.currentTime + regenrateTime_Gap;
+			regenerateTime = Controller_StaticValues.currentTime + regenerateTime_Gap;
 			if(!transform.collider.enabled){
 				transform.collider.enabled = true;
 				transform.renderer.enabled = true;
@@ -42,7 +42,7 @@ public class Controller_TimeBonus_OnRoad : MonoBehaviour {
 			if(other.transform.parent.name == "Car" || other.transform.name == "Car")
 			{
 				Controller_StaticValues.currentRound_TimeLimit += 10;
-				regenrateTime = Controller_StaticValues.currentTime + regenrateTime_Gap;
+				regenerateTime = Controller_StaticValues.currentTime + regenerateTime_Gap;
 				transform.collider.enabled = false;
 				transform.renderer.enabled = false;
 				

@@ -164,12 +164,12 @@ public class Controller_Garage : MonoBehaviour {
 	void Update () {
 		if (Input.GetKeyDown(KeyCode.Escape)) {
 			MakeGo();
-			Invoke("LauchMenu", 0.5f);
+			Invoke("LaunchMenu", 0.5f);
 		}
 	}
 
 
-	void LauchMenu(){
+	void LaunchMenu(){
 		Application.LoadLevel("Scene_MainMenu");
 	}
 	

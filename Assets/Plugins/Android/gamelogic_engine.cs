@@ -15,7 +15,7 @@ public class gamelogic_engine : MonoBehaviour {
 		public static int _CheckSound = 0;
 		private bool is_login = false;
 		
-		private int temp = 0;
+		private int swipeCounter = 0;
 		
 		public static int fullAds_counter = 0;
 		public static bool is_active_menu = true;
@@ -142,19 +142,19 @@ public class gamelogic_engine : MonoBehaviour {
 		{
 			if(is_show_prompt)
 			{
-				if(temp >= 30)
+				if(swipeCounter >= 30)
 				{
 					games = more_games;				
-				}else if(temp < 30)
+				}else if(swipeCounter < 30)
 				{
 					games = download_games;
 				}
 				
-				if(temp > 50)
+				if(swipeCounter > 50)
 				{
-					temp = 0;
+					swipeCounter = 0;
 				}
-				temp++;
+				swipeCounter++;
 			}
 		}
 		
