@@ -52,7 +52,6 @@ public class Controller_GUIController : MonoBehaviour {
     float showStatTimeGap = 10;
     int optionStat = 1;
 
-    int score;
     bool is_login;
 
     // Use this for initialization
@@ -78,7 +77,6 @@ public class Controller_GUIController : MonoBehaviour {
         Controller_StaticValues.currentGameState = Controller_StaticValues.STATE_ControlOption;
 
         currentTutorialScreen = tutorialScreen_1;
-        NGUITools.SetActive(tutorial_1, false);
         NGUITools.SetActive(tutorial_1, false);
         NGUITools.SetActive(tutorial_2, false);
         NGUITools.SetActive(tutorial_3, false);
@@ -165,7 +163,7 @@ public class Controller_GUIController : MonoBehaviour {
 			}
 			showStat.animation.Play("ShowStat");
             GameObject.Find("Controller_StaticValues").transform.
-              GetComponent<Controller_StaticValues>().SetPrefabs_All(); ;
+              GetComponent<Controller_StaticValues>().SetPrefabs_All();
 		}
 
         if (Input.GetKeyDown(KeyCode.Escape) && Controller_StaticValues.currentGameState == Controller_StaticValues.STATE_Running) {
@@ -300,7 +298,7 @@ public class Controller_GUIController : MonoBehaviour {
             NGUITools.SetActive(menu_GamePause, false);
             NGUITools.SetActive(menu_GameOver, false);
             GameObject.Find("Controller_StaticValues").transform.
-              GetComponent<Controller_StaticValues>().SetPrefabs_All(); ;
+              GetComponent<Controller_StaticValues>().SetPrefabs_All();
             Controller_StaticValues.currentStartPoint_Group = 0;
             GameObject.Find("Car").transform.rigidbody.velocity = Vector3.zero;
             GameObject.Find("Car").transform.rigidbody.angularVelocity = Vector3.zero;
@@ -339,7 +337,7 @@ public class Controller_GUIController : MonoBehaviour {
             Controller_StaticValues.whatIsCarDoing = 3;
             Controller_StaticValues.isCarHasCust = false;
             GameObject.Find("Controller_StaticValues").transform.
-             GetComponent<Controller_StaticValues>().SetPrefabs_All(); ;
+             GetComponent<Controller_StaticValues>().SetPrefabs_All();
             Controller_StaticValues.carSpeed = 0;
             Controller_StaticValues.currentTime = 0;
 
@@ -610,8 +608,7 @@ public class Controller_GUIController : MonoBehaviour {
         gamelogic_engine.show_fulladscounter = gamelogic_engine.show_fulladscounter + 1;
         if (Controller_StaticValues.highScore >= Controller_StaticValues.currentScore && Controller_StaticValues.highScore > 0)
         {
-            score = Controller_StaticValues.highScore;
-            leaderBoard(score);
+            leaderBoard(Controller_StaticValues.highScore);
         }
 	}
 

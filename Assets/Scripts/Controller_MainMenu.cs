@@ -66,7 +66,7 @@ public class Controller_MainMenu : MonoBehaviour {
 		}
 
 		Controller_StaticValues.currentLoadedScene= 4;
-		Controller_StaticValues.currentGameState = 5;
+		Controller_StaticValues.currentGameState = Controller_StaticValues.STATE_NOTHING;
 		
 		gameObject_MainMenu = GameObject.Find("UI Root/MainMenu");
 		gameObject_AboutMenu = GameObject.Find("UI Root/AboutMenu");
@@ -240,7 +240,7 @@ public class Controller_MainMenu : MonoBehaviour {
 		{
 			using (AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject> ("ctx"))
 			{
-				string result=currentActivity.Call<string>("ShareOption"," check it out 'Frenzy Bus Driver' -https://play.google.com/store/apps/details?id=games.racing.fbd");
+				currentActivity.Call<string>("ShareOption"," check it out 'Frenzy Bus Driver' -https://play.google.com/store/apps/details?id=games.racing.fbd");
 			}
 		}
 	}

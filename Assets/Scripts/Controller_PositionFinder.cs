@@ -38,12 +38,10 @@ public class Controller_PositionFinder : MonoBehaviour {
 
 		if(destination_Group < Controller_StaticValues.Points_A || destination_Group > Controller_StaticValues.Points_L){
 			if(destination_Group < Controller_StaticValues.Points_A){
-				int i = destination_Group;
-				destination_Group = Controller_StaticValues.Points_L + i;
+				destination_Group = Controller_StaticValues.Points_L + destination_Group;
 			}
 			else if(destination_Group > Controller_StaticValues.Points_L){
-				int i = destination_Group - Controller_StaticValues.Points_L;
-				destination_Group = Controller_StaticValues.Points_A + i;
+				destination_Group = Controller_StaticValues.Points_A + destination_Group - Controller_StaticValues.Points_L;
 			}
 		}
 
@@ -192,12 +190,10 @@ public class Controller_PositionFinder : MonoBehaviour {
 
 		if(pickUp_Group < Controller_StaticValues.Points_A || pickUp_Group > Controller_StaticValues.Points_L){
 			if(pickUp_Group < Controller_StaticValues.Points_A){
-				int i = pickUp_Group;
-				pickUp_Group = Controller_StaticValues.Points_L + i;
+				pickUp_Group = Controller_StaticValues.Points_L + pickUp_Group;
 			}
 			else if(pickUp_Group > Controller_StaticValues.Points_L){
-				int i = pickUp_Group - Controller_StaticValues.Points_L;
-				pickUp_Group = Controller_StaticValues.Points_A + i;
+				pickUp_Group = Controller_StaticValues.Points_A + pickUp_Group - Controller_StaticValues.Points_L;
 			}
 		}
 

@@ -38,7 +38,7 @@ public class Controller_Garage : MonoBehaviour {
 	private const byte CAT_TYRE_ITEM_2 = 19;
 	private const byte CAT_TYRE_ITEM_3 = 20;
 		
-	private byte currentScene = 99;
+	private byte currentScene = NONE;
 	
 	//OPTIONS VARS
 	private int speed_CurrentSelected = 0;
@@ -65,7 +65,7 @@ public class Controller_Garage : MonoBehaviour {
 	
 
 	//PROMPT BUY
-	private byte itemToBuy = 99;
+	private byte itemToBuy = NONE;
 	private int	inAccount = 1000;
 	private int currentCost = 1000;
 
@@ -77,7 +77,7 @@ public class Controller_Garage : MonoBehaviour {
 	
 	void Awake(){
 		Controller_StaticValues.currentLoadedScene = 2;
-		Controller_StaticValues.currentGameState = 5;
+		Controller_StaticValues.currentGameState = Controller_StaticValues.STATE_NOTHING;
 		
 		
 		speed_TotalUnlocked[0] = 1;

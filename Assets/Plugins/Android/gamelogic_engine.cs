@@ -181,7 +181,6 @@ public class gamelogic_engine : MonoBehaviour {
 		void prompt_cp()
 		{
 				GUI.skin = ads_skin;
-				GUI.skin = ads_skin;
 				GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),game_bg);
 				GUI.color = new Color(GUI.color.r,GUI.color.g,GUI.color.b,50.0f / 255.0f);
 				GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),txt_bg);
